@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace UnityChan
+{
+	enum MouseButtonDown {
+		MBD_LEFT		= 0,
+		MBD_RIGHT		= 1,
+		MBD_MIDDLE		= 2,
+	};
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class sugorokuScript : MonoBehaviour
+{
+
+    public void SelectScene(string buttonName)
+    {
+        Application.LoadLevel(buttonName);
+    }
+}
