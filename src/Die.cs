@@ -13,8 +13,9 @@ public abstract class Die : MonoBehaviour {
 		get {
 			int side = 0;
 			float up = float.MinValue;
-			for (int i = 1; HitVector (i) != Vector3.zero; i++) {
-				float y = (transform.rotation * HitVector (i)).y;
+			Vector3 hit;
+			for (int i = 1; (hit = HitVector (i)) != Vector3.zero; i++) {
+				float y = (transform.rotation * hit).y;
 				if (y > up) {
 					up = y;
 					side = i;
