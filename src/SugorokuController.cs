@@ -70,6 +70,7 @@ public class SugorokuController : MonoBehaviour {
 		if (Input.GetKeyUp(KeyCode.Q)){
 			GameReset ();
 			PlayerPrefs.DeleteAll();
+			Coin = GameManager.Coin = 0;
 		}
 		if (isDice) {
 			dicebutton.transform.localPosition = new Vector3 (0, buttonposhidey, place + 1);

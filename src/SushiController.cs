@@ -106,7 +106,7 @@ public class SushiController : MonoBehaviour {
 				sc.isAtari = true;
 			}
 			SpriteRenderer sn = GameObject.Find (sushiName).GetComponent<SpriteRenderer>();
-			sn.sprite = sushi[Random.Range(0, 14)];
+			sn.sprite = sushi[Random.Range(0, 15)];
 		}
 		isHazure = false;
 		isAtari = false;
