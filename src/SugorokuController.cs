@@ -113,7 +113,7 @@ public class SugorokuController : MonoBehaviour {
 					Instantiate (threecoin, new Vector3 (0.1f, buttonposy, place), Quaternion.identity);
 					break;
 				case 2:			//レア
-					int ram = (int)(Random.Range (0, 4));
+					int ram = Random.Range (0, 4);
 					//確率で一番強い
 					if(ram > 2){
 						Instantiate (Rare13, new Vector3 (0.1f, buttonposy, place), Quaternion.identity);
