@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -30,7 +29,7 @@ public class gachagachaScript : MonoBehaviour
     {
         if (GameManager.Coin >= 2)
         {
-            float randomnum = UnityEngine.Random.Range(1f, 13f);
+            float randomnum = Random.Range(1f, 13f);
 
             if (randomnum > 12)
             {
